@@ -1,0 +1,83 @@
+using System;
+
+internal sealed class ArrayElementValue : ReferenceValue
+{
+	private Array array;
+
+	private long index;
+
+	public Array Array()
+	{
+		Array result = this.array;
+		return result;
+	}
+
+	public void Array(Array v)
+	{
+		this.array = v;
+	}
+
+	public long Index()
+	{
+		long result = this.index;
+		return result;
+	}
+
+	public void Index(long v)
+	{
+		this.index = v;
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public override object TargetValue()
+	{
+		object result = this.Array().GetValue(this.index);
+		return result;
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public override void TargetValue(object value)
+	{
+		this.Array().SetValue(value, this.index);
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public override ValueKind Kind()
+	{
+		return ValueKind.ArrayElement;
+	}
+
+	public override ValueBase Assign(ValueBase other)
+	{
+		this.Tag(other.Tag());
+		ValueKind kind = other.Kind();
+		if (kind == ValueKind.ArrayElement)
+		{
+			ArrayElementValue source = (ArrayElementValue)other;
+			this.Array(source.Array());
+			this.Index(source.Index());
+			this.Owner(source.Owner());
+		}
+		else
+		{
+			throw new ArgumentOutOfRangeException();
+		}
+		return this;
+	}
+
+	public override ValueBase Clone()
+	{
+		ArrayElementValue copy = new ArrayElementValue();
+		copy.Array(this.array);
+		copy.Index(this.index);
+		copy.Owner(this.Owner());
+		copy.Tag(this.Tag());
+		return copy;
+	}
+
+	public override bool IsSameTarget(ReferenceValue other)
+	{
+		ArrayElementValue element = (ArrayElementValue)other;
+		return this.Index() == element.Index() && this.Array() == element.Array();
+	}
+}

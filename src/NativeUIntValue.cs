@@ -1,0 +1,88 @@
+using System;
+
+internal sealed class NativeUIntValue : ValueBase
+{
+	private UIntPtr value;
+
+	public UIntPtr Value()
+	{
+		UIntPtr result = this.value;
+		return result;
+	}
+
+	public void Value(UIntPtr v)
+	{
+		this.value = v;
+	}
+
+	public override ValueBase Clone()
+	{
+		NativeUIntValue copy = new NativeUIntValue();
+		copy.Value(this.value);
+		copy.Tag(this.Tag());
+		return copy;
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public override object GetValueObject()
+	{
+		object result = this.Value();
+		return result;
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public override void Assign(object value)
+	{
+		this.Value((UIntPtr)value);
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public override ValueKind Kind()
+	{
+		return ValueKind.NativeUInt;
+	}
+
+	public override ValueBase Assign(ValueBase other)
+	{
+		this.Tag(other.Tag());
+		switch (other.Kind())
+		{
+		case ValueKind.NativeUInt:
+			this.Value(((NativeUIntValue)other).Value());
+			break;
+		case ValueKind.Byte:
+			this.Value(new UIntPtr((uint)((ByteValue)other).GetValue()));
+			break;
+		case ValueKind.Int:
+			this.Value(new UIntPtr((ulong)((IntValue)other).GetValue()));
+			break;
+		case ValueKind.DoubleVariant:
+			this.Value(new UIntPtr((uint)((DoubleVariant)other).GetValue()));
+			break;
+		case ValueKind.Decimal:
+			this.Value((UIntPtr)((DecimalValue)other).GetValue());
+			break;
+		case ValueKind.Long:
+			this.Value(new UIntPtr((ulong)((LongVariant)other).GetValue()));
+			break;
+		case ValueKind.UInt64:
+			this.Value((UIntPtr)((UInt64Value)other).GetValue());
+			break;
+		case ValueKind.Object:
+			this.Value((UIntPtr)((ObjectSetting)other).GetValue());
+			break;
+		case ValueKind.Float:
+			this.Value(new UIntPtr((ulong)((FloatValue)other).GetValue()));
+			break;
+		case ValueKind.Double:
+			this.Value(new UIntPtr((ulong)((DoubleValue)other).GetValue()));
+			break;
+		case ValueKind.Boolean:
+			this.Value(new UIntPtr(Convert.ToUInt64(((BooleanVariant)other).GetValue())));
+			break;
+		default:
+			throw new ArgumentOutOfRangeException();
+		}
+		return this;
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.CompilerServices;
+
+internal sealed class ObjectSetting : ValueBase
+{
+    private object value;
+
+    public object GetValue() => 
+        this.value;
+
+    public void SetValue(object value)
+    {
+        this.value = value;
+    }
+
+    public override object BoxedValue() => 
+        this.GetValue();
+
+    public override void Assign(object value)
+    {
+        this.SetValue(value);
+    }
+
+    public override ValueKind Kind => 
+        ValueKind.Object;
+
+    public override ValueBase Assign(ValueBase source)
+    {
+        this.SetName(source.GetName());
+        this.SetValue(source.BoxedValue());
+        return this;
+    }
+
+    public override ValueBase Clone()
+    {
+        ObjectSetting copy = new ObjectSetting();
+        copy.SetValue(this.value);
+        copy.SetName(this.GetName());
+        return copy;
+    }
+}
