@@ -29,14 +29,14 @@ internal sealed class ArrayElementValue : ReferenceValue
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override object TargetValue()
+	public override object GetTarget()
 	{
 		object result = this.Array().GetValue(this.index);
 		return result;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override void TargetValue(object value)
+	public override void SetTarget(object value)
 	{
 		this.Array().SetValue(value, this.index);
 	}
@@ -56,7 +56,7 @@ internal sealed class ArrayElementValue : ReferenceValue
 			ArrayElementValue source = (ArrayElementValue)other;
 			this.Array(source.Array());
 			this.Index(source.Index());
-			this.Owner(source.Owner());
+			this.SetDeclaredType(source.GetDeclaredType());
 		}
 		else
 		{
@@ -70,12 +70,12 @@ internal sealed class ArrayElementValue : ReferenceValue
 		ArrayElementValue copy = new ArrayElementValue();
 		copy.Array(this.array);
 		copy.Index(this.index);
-		copy.Owner(this.Owner());
+		copy.SetDeclaredType(this.GetDeclaredType());
 		copy.Tag(this.Tag());
 		return copy;
 	}
 
-	public override bool IsSameTarget(ReferenceValue other)
+	public override bool RefersTo(ReferenceValue other)
 	{
 		ArrayElementValue element = (ArrayElementValue)other;
 		return this.Index() == element.Index() && this.Array() == element.Array();

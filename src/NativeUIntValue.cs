@@ -24,7 +24,7 @@ internal sealed class NativeUIntValue : ValueBase
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override object GetValueObject()
+	public override object BoxedValue()
 	{
 		object result = this.Value();
 		return result;
@@ -53,16 +53,16 @@ internal sealed class NativeUIntValue : ValueBase
 		case ValueKind.Byte:
 			this.Value(new UIntPtr((uint)((ByteValue)other).GetValue()));
 			break;
-		case ValueKind.Int:
-			this.Value(new UIntPtr((ulong)((IntValue)other).GetValue()));
+		case ValueKind.Int32:
+			this.Value(new UIntPtr((ulong)((IntSetting)other).GetNumber()));
 			break;
-		case ValueKind.DoubleVariant:
+		case ValueKind.UInt16:
 			this.Value(new UIntPtr((uint)((DoubleVariant)other).GetValue()));
 			break;
 		case ValueKind.Decimal:
 			this.Value((UIntPtr)((DecimalValue)other).GetValue());
 			break;
-		case ValueKind.Long:
+		case ValueKind.Int64:
 			this.Value(new UIntPtr((ulong)((LongVariant)other).GetValue()));
 			break;
 		case ValueKind.UInt64:
@@ -71,7 +71,7 @@ internal sealed class NativeUIntValue : ValueBase
 		case ValueKind.Object:
 			this.Value((UIntPtr)((ObjectSetting)other).GetValue());
 			break;
-		case ValueKind.Float:
+		case ValueKind.Single:
 			this.Value(new UIntPtr((ulong)((FloatValue)other).GetValue()));
 			break;
 		case ValueKind.Double:

@@ -16,7 +16,7 @@ internal sealed class StringValue : ValueBase
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override object GetValueObject()
+	public override object BoxedValue()
 	{
 		object result = this.Text();
 		return result;

@@ -23,7 +23,7 @@ sealed class ValueCell : ValueBase
     }
 
     [SpecialName]
-    public override object Content()
+    public override object BoxedValue()
     {
         return this.Value();
     }
@@ -63,11 +63,11 @@ sealed class ValueCell : ValueBase
                 this.Value(((ValueCell)rhs).Value());
             }
             break;
-        case ValueKind.Setting:
+        case ValueKind.Object:
             this.Value(((ObjectSetting)rhs).GetValue());
             break;
         default:
-            this.Value(rhs.Content());
+            this.Value(rhs.BoxedValue());
             break;
         }
         return this;

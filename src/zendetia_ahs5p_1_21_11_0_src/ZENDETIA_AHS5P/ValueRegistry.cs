@@ -2,7 +2,6 @@ using System;
 using System.Resources;
 using System.Drawing;
 using BFDX.IO;
-using BFDX.Windows.Forms;
 
 internal sealed class ValueRegistry {
     public readonly ScopedKey Key001;

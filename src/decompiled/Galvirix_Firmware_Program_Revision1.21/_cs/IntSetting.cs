@@ -13,13 +13,16 @@ internal sealed class IntSetting : UnsupportedValue
         this.number = number;
     }
 
-    public override ValueKind Kind => 
+    public override ValueKind Kind() => 
         ValueKind.Int32;
+
+    public override object BoxedValue() => 
+        this.GetNumber();
 
     public override ValueBase Assign(ValueBase source)
     {
-        this.SetName(source.GetName());
-        ValueKind kind = source.Kind;
+        this.Tag(source.Tag());
+        ValueKind kind = source.Kind();
         if (kind != ValueKind.Int32)
         {
             throw new ArgumentOutOfRangeException();
@@ -32,7 +35,7 @@ internal sealed class IntSetting : UnsupportedValue
     {
         IntSetting copy = new IntSetting();
         copy.SetNumber(this.number);
-        copy.SetName(this.GetName());
+        copy.Tag(this.Tag());
         return copy;
     }
 }

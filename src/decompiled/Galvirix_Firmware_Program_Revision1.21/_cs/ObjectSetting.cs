@@ -21,12 +21,12 @@ internal sealed class ObjectSetting : ValueBase
         this.SetValue(value);
     }
 
-    public override ValueKind Kind => 
+    public override ValueKind Kind() => 
         ValueKind.Object;
 
     public override ValueBase Assign(ValueBase source)
     {
-        this.SetName(source.GetName());
+        this.Tag(source.Tag());
         this.SetValue(source.BoxedValue());
         return this;
     }
@@ -35,7 +35,7 @@ internal sealed class ObjectSetting : ValueBase
     {
         ObjectSetting copy = new ObjectSetting();
         copy.SetValue(this.value);
-        copy.SetName(this.GetName());
+        copy.Tag(this.Tag());
         return copy;
     }
 }

@@ -12,4 +12,27 @@ internal sealed class BooleanVariant : ValueBase
 		}
 		this.value = value;
 	}
+
+	public Enum GetValue()
+	{
+		return this.value;
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public override object BoxedValue()
+	{
+		return this.GetValue();
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public override void Assign(object value)
+	{
+		this.value = (Enum)Enum.ToObject(this.value.GetType(), value);
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public override ValueKind Kind()
+	{
+		return ValueKind.Enum;
+	}
 }

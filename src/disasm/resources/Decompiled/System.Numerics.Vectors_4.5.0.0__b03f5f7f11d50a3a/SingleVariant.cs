@@ -75,20 +75,20 @@ internal sealed class SingleVariant : ValueBase
 	{
 		SingleVariant clone = new SingleVariant();
 		clone.SetValue(this.value);
-		clone.SetTag(base.GetTag());
+		clone.Tag(base.Tag());
 		return clone;
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override ValueKind GetKind()
+	public override ValueKind Kind()
 	{
 		return ValueKind.SByte;
 	}
 
 	public override ValueBase Assign(ValueBase source)
 	{
-		this.SetTag(source.GetTag());
-		switch (source.GetKind())
+		this.Tag(source.Tag());
+		switch (source.Kind())
 		{
 		default:
 			throw new ArgumentOutOfRangeException();
@@ -119,7 +119,7 @@ internal sealed class SingleVariant : ValueBase
 		}
 		case ValueKind.Int32:
 		{
-			this.SetValue((sbyte)((IntValue)source).GetValue());
+			this.SetValue((sbyte)((IntSetting)source).GetNumber());
 			break;
 		}
 		case ValueKind.UInt16:

@@ -9,7 +9,7 @@ internal sealed partial class ScriptHost
         object target;
         ValueBase reference;
         FieldInfo field;
-        int token = ((IntValue)operand).GetValue();
+        int token = ((IntSetting)operand).GetNumber();
         field = ResolveField(token);
         ValueBase value = PopValue();
         reference = PopValue();
@@ -34,8 +34,8 @@ internal sealed partial class ScriptHost
 
     private void LoadConstantFour(ValueBase operand)
         {
-        IntValue value = new IntValue();
-        value.SetValue(4);
+        IntSetting value = new IntSetting();
+        value.SetNumber(4);
         PushValue(value);
         }
 
@@ -67,8 +67,8 @@ internal sealed partial class ScriptHost
 
     private void JumpToMethod(ValueBase operand)
         {
-        IntValue token = (IntValue)operand;
-        MethodBase method = ResolveMethod(token.GetValue());
+        IntSetting token = (IntSetting)operand;
+        MethodBase method = ResolveMethod(token.GetNumber());
         foreach (ValueBase argument in amt)
             PushValue(argument);
         InvokeMethod(method, false);
@@ -76,8 +76,8 @@ internal sealed partial class ScriptHost
 
     private void CallMethod(ValueBase operand)
         {
-        IntValue token = (IntValue)operand;
-        MethodBase method = ResolveMethod(token.GetValue());
+        IntSetting token = (IntSetting)operand;
+        MethodBase method = ResolveMethod(token.GetNumber());
         InvokeMethod(method, false);
         }
 
@@ -91,7 +91,7 @@ internal sealed partial class ScriptHost
                 result = checked((byte)((DoubleValue)value).GetValue());
                 break;
             case ValueKind.Int32:
-                result = checked((byte)(uint)((IntValue)value).GetValue());
+                result = checked((byte)(uint)((IntSetting)value).GetNumber());
                 break;
             case ValueKind.Int64:
                 result = checked((byte)(ulong)((LongVariant)value).GetValue());
@@ -102,14 +102,14 @@ internal sealed partial class ScriptHost
             default:
                 throw new InvalidOperationException();
             }
-        IntValue converted = new IntValue();
-        converted.SetValue((int)result);
+        IntSetting converted = new IntSetting();
+        converted.SetNumber((int)result);
         PushValue(converted);
         }
 
     private void ConvertToInt16(ValueBase operand)
         {
-        ConvertTopTo(typeof(short));
+        ConvertTop(typeof(short));
         }
 
     private void StoreByteElement(ValueBase operand)
@@ -179,7 +179,7 @@ internal sealed partial class ScriptHost
 
     private void ProcessTypeOperand(ValueBase operand)
         {
-        int token = ((IntValue)operand).GetValue();
+        int token = ((IntSetting)operand).GetNumber();
         Type type = ResolveType(token);
         ProcessType(type);
         }
@@ -203,9 +203,9 @@ internal sealed partial class ScriptHost
                 throw new ArgumentException(string.Format(Strings.GetString(-261096947), valueType, parameterType));
             arguments[i] = ValueConverter.ToValue(value, valueType);
             }
-        if (!amg.IsStatic())
+        if (amg.GetHasThis())
             {
-            Type declaringType = ResolveType(amg.DeclaringTypeToken());
+            Type declaringType = ResolveType(amg.GetToken());
             if (declaringType.IsValueType)
                 {
                 ReferenceHolder holder = new ReferenceHolder();
@@ -240,7 +240,7 @@ internal sealed partial class ScriptHost
                 result = checked((long)((DoubleValue)value).GetValue());
                 break;
             case ValueKind.Int32:
-                result = checked((uint)((IntValue)value).GetValue());
+                result = checked((uint)((IntSetting)value).GetNumber());
                 break;
             case ValueKind.Int64:
                 result = checked((long)(ulong)((LongVariant)value).GetValue());

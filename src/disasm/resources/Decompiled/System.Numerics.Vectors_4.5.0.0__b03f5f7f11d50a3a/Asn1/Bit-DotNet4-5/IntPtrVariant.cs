@@ -18,7 +18,7 @@ internal sealed class IntPtrVariant : ValueBase
 	{
 		IntPtrVariant clone = new IntPtrVariant();
 		clone.SetValue(this.value);
-		clone.SetTag(base.GetTag());
+		clone.Tag(base.Tag());
 		return clone;
 	}
 
@@ -35,15 +35,15 @@ internal sealed class IntPtrVariant : ValueBase
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
-	public override ValueKind GetKind()
+	public override ValueKind Kind()
 	{
 		return ValueKind.IntPtr;
 	}
 
 	public override ValueBase Assign(ValueBase source)
 	{
-		this.SetTag(source.GetTag());
-		ValueKind kind = source.GetKind();
+		this.Tag(source.Tag());
+		ValueKind kind = source.Kind();
 		switch (kind)
 		{
 		default:
@@ -65,7 +65,7 @@ internal sealed class IntPtrVariant : ValueBase
 		}
 		case ValueKind.Int32:
 		{
-			this.SetValue((IntPtr)((IntValue)source).GetValue());
+			this.SetValue((IntPtr)((IntSetting)source).GetNumber());
 			break;
 		}
 		case ValueKind.SByte:

@@ -1,0 +1,11 @@
+using System;
+
+internal static class TypeChecks
+    {
+    public static readonly Type CandidateTypeOne = typeof(object);
+
+    public static bool IsOfGenericType(Type type)
+        {
+        return type.IsGenericType;
+        }
+    }

@@ -1,0 +1,6 @@
+internal interface Cursor<T> : IItem
+{
+    T Current();
+
+    void Close();
+}

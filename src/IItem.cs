@@ -1,0 +1,4 @@
+internal interface IItem
+{
+    bool IsReady();
+}

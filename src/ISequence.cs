@@ -1,0 +1,4 @@
+internal interface ISequence<T>
+{
+    Cursor<T> GetCursor();
+}

@@ -1,0 +1,20 @@
+enum RecordKind
+{
+    Boolean,
+    Char,
+    Byte,
+    Int16,
+    Int32,
+    UInt32,
+    Int64,
+    UInt64,
+    Single,
+    Double,
+    Decimal,
+    String,
+    DateTime,
+    Color,
+    Font,
+    Point,
+    Size
+}

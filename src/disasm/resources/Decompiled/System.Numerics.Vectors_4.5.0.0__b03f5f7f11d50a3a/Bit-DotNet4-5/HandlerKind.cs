@@ -1,0 +1,7 @@
+internal enum HandlerKind
+{
+	Catch,
+	Filter,
+	Finally,
+	Fault
+}

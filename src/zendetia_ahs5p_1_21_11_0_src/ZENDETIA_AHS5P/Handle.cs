@@ -1,0 +1,5 @@
+internal enum Handle
+{
+    String,
+    Session
+}

@@ -1,0 +1,4 @@
+internal abstract class Source
+{
+    public abstract Handle Fetch();
+}
