@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 
 sealed class PasswordProfile2 : IComparable
     {
@@ -64,82 +63,70 @@ sealed class PasswordProfile2 : IComparable
 
     public string[] GetCodes()
         {
-        object[] arguments = new object[] { this };
-        return (string[])ResourceLoader.AcquireEngine().Evaluate(ResourceLoader.LoadResourceStream(), "pZmd!NK'![", arguments);
+        string[] codes = code.Split(',');
+        for (int i = 0; i < codes.Length; i++)
+            {
+            codes[i] = codes[i].Trim();
+            }
+        return codes;
         }
 
     public RangeInfo FindRange(string RangeName)
         {
-        object[] arguments = new object[] { this, RangeName };
-        return (RangeInfo)ResourceLoader.AcquireEngine().Evaluate(ResourceLoader.LoadResourceStream(), "($1C8NK'![", arguments);
+        return ranges.Find(delegate(RangeInfo range) { return range.Mark == RangeName; });
         }
 
     public int CompareTo(object obj)
         {
-        object[] arguments = new object[] { this, obj };
-        return (int)ResourceLoader.AcquireEngine().Evaluate(ResourceLoader.LoadResourceStream(), "L$+DUNK'![", arguments);
+        return string.Compare(name, ((PasswordProfile2)obj).name);
         }
 
     static void InitializeFlag(ref bool flag)
         {
-        object[] arguments = new object[] { flag };
-        ScriptHost engine = ResourceLoader.AcquireEngine();
-        Stream stream = ResourceLoader.LoadResourceStream();
-        try
-            {
-            engine.Execute(stream, "PjaQlNK'![", arguments);
-            }
-        finally
-            {
-            flag = (bool)arguments[0];
-            }
+        flag = true;
         }
 
     void Initialize(string Name, string Label, string Code, int ChannelsCount, List<RangeInfo> Ranges, RowRange Owner, ChannelInfo Channel)
         {
-        object[] arguments = new object[] { this, Name, Label, Code, ChannelsCount, Ranges, Owner, Channel };
-        ResourceLoader.AcquireEngine().Execute(ResourceLoader.LoadResourceStream(), "..<+UNK'![", arguments);
+        name = Name;
+        label = Label;
+        code = Code;
+        channelsCount = ChannelsCount;
+        ranges = Ranges;
+        owner = Owner;
+        channel = Channel;
         }
 
     static void InitializeSecureFlag(ref bool flag)
         {
-        object[] arguments = new object[] { flag };
-        ScriptHost engine = ResourceLoader.AcquireEngine();
-        Stream stream = ResourceLoader.LoadResourceStream();
-        try
-            {
-            engine.Execute(stream, "o^7[!NK'![", arguments);
-            }
-        finally
-            {
-            flag = (bool)arguments[0];
-            }
+        flag = true;
         }
 
     void Initialize(string Name, string Label, string Code, bool IsSecureAccess, int ChannelsCount, List<RangeInfo> Ranges, RowRange Owner, ChannelInfo Channel, bool Basic, bool IsSpecialSignal)
         {
-        object[] arguments = new object[] { this, Name, Label, Code, IsSecureAccess, ChannelsCount, Ranges, Owner, Channel, Basic, IsSpecialSignal };
-        ResourceLoader.AcquireEngine().Execute(ResourceLoader.LoadResourceStream(), ">4.?1NK'![", arguments);
+        Initialize(Name, Label, Code, ChannelsCount, Ranges, Owner, Channel);
+        isSecureAccess = IsSecureAccess;
+        isSpecialSignal = IsSpecialSignal;
+        if (Basic)
+            {
+            isPasswordInitSupported = false;
+            }
         }
 
     static void InitializeSignalFlag(ref bool flag)
         {
-        object[] arguments = new object[] { flag };
-        ScriptHost engine = ResourceLoader.AcquireEngine();
-        Stream stream = ResourceLoader.LoadResourceStream();
-        try
-            {
-            engine.Execute(stream, "Hg-KMNK'![", arguments);
-            }
-        finally
-            {
-            flag = (bool)arguments[0];
-            }
+        flag = true;
         }
 
     void Initialize(string Name, string Label, string Code, bool IsSecureAccess, bool IsSpecialSignal, int ChannelsCount, List<RangeInfo> Ranges, RowRange Owner, ChannelInfo Channel, bool IsForOptionalCodeOnly, bool TryEmptyPassword)
         {
-        object[] arguments = new object[] { this, Name, Label, Code, IsSecureAccess, IsSpecialSignal, ChannelsCount, Ranges, Owner, Channel, IsForOptionalCodeOnly, TryEmptyPassword };
-        ResourceLoader.AcquireEngine().Execute(ResourceLoader.LoadResourceStream(), "cfg=KNK'![", arguments);
+        Initialize(Name, Label, Code, ChannelsCount, Ranges, Owner, Channel);
+        isSecureAccess = IsSecureAccess;
+        isSpecialSignal = IsSpecialSignal;
+        tryEmptyPassword = TryEmptyPassword;
+        if (IsForOptionalCodeOnly)
+            {
+            isPasswordInitSupported = false;
+            }
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 
 internal sealed class RangeInfo : IEquatable<RangeInfo>
 {
@@ -43,74 +42,47 @@ internal sealed class RangeInfo : IEquatable<RangeInfo>
 
 	static RangeInfo()
 	{
-		ScriptHost host = ResourceLoader.AcquireEngine();
-		Stream stream = ResourceLoader.LoadResourceStream();
-		string text = "ee!e$NK'![";
-		host.Run(stream, text, null);
+		RangeInfo.ranges = new List<RangeInfo>();
+		RangeInfo.ranges.Add(new RangeInfo("VHF", 136, 174));
+		RangeInfo.ranges.Add(new RangeInfo("UHF", 400, 470));
+		RangeInfo.ranges.Add(new RangeInfo("UHF-W", 400, 480));
+		RangeInfo.ranges.Add(new RangeInfo("UHF-H", 450, 520));
 	}
 
 	public override string ToString()
 	{
-		object[] arguments = new object[1];
-		arguments[0] = this;
-		string result = (string)ResourceLoader.AcquireEngine().Invoke(ResourceLoader.LoadResourceStream(), "6PGE>NK'![", arguments);
-		return result;
+		return this.minimum + "-" + this.maximum;
 	}
 
 	public string Describe()
 	{
-		object[] arguments = new object[1];
-		arguments[0] = this;
-		string result = (string)ResourceLoader.AcquireEngine().Invoke(ResourceLoader.LoadResourceStream(), ":(iMHNK'![", arguments);
-		return result;
+		return this.mark + " " + this.ToString() + " MHz";
 	}
 
 	public bool Includes(decimal value)
 	{
-		object[] arguments = new object[2];
-		arguments[0] = this;
-		arguments[1] = value;
-		bool result = (bool)ResourceLoader.AcquireEngine().Invoke(ResourceLoader.LoadResourceStream(), "_C^_-NK'![", arguments);
-		return result;
+		return value >= this.minimum && value <= this.maximum;
 	}
 
 	public decimal Limit(decimal value)
 	{
-		object[] arguments = new object[2];
-		arguments[0] = this;
-		arguments[1] = value;
-		decimal result = (decimal)ResourceLoader.AcquireEngine().Invoke(ResourceLoader.LoadResourceStream(), "at/L4NK'![", arguments);
-		return result;
+		return Math.Min(Math.Max(value, this.minimum), this.maximum);
 	}
 
 	public bool Equals(RangeInfo other)
 	{
-		object[] arguments = new object[2];
-		arguments[0] = this;
-		arguments[1] = other;
-		bool result = (bool)ResourceLoader.AcquireEngine().Invoke(ResourceLoader.LoadResourceStream(), "JhE\"CNK'![", arguments);
-		return result;
+		return other != null && this.mark == other.mark && this.minimum == other.minimum && this.maximum == other.maximum;
 	}
 
 	public static RangeInfo Find(int first, int second)
 	{
-		object[] arguments = new object[2];
-		arguments[0] = first;
-		arguments[1] = second;
-		RangeInfo result = (RangeInfo)ResourceLoader.AcquireEngine().Invoke(ResourceLoader.LoadResourceStream(), "2(jiKNK'![", arguments);
-		return result;
+		return RangeInfo.ranges.Find(delegate(RangeInfo range) { return range.minimum == first && range.maximum == second; });
 	}
 
 	private void Initialize(int maximum, int minimum, string mark)
 	{
-		object[] parameters = new object[4];
-		parameters[0] = this;
-		parameters[1] = maximum;
-		parameters[2] = minimum;
-		parameters[3] = mark;
-		ScriptHost host = ResourceLoader.AcquireEngine();
-		Stream stream = ResourceLoader.LoadResourceStream();
-		string text = "57rj8NK'![";
-		host.Run(stream, text, parameters);
+		this.maximum = maximum;
+		this.minimum = minimum;
+		this.mark = mark;
 	}
 }
