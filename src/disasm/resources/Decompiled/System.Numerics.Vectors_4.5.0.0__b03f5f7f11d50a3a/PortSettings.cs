@@ -1,4 +1,3 @@
-using System.IO;
 using System.IO.Ports;
 
 internal sealed class PortSettings
@@ -47,12 +46,6 @@ internal sealed class PortSettings
 
 	private void Initialize(string portName)
 	{
-		object[] parameters = new object[2];
-		parameters[0] = this;
-		parameters[1] = portName;
-		ScriptHost host = ResourceLoader.AcquireEngine();
-		Stream stream = ResourceLoader.LoadResourceStream();
-		string text = "frg<qNK'![";
-		host.Run(stream, text, parameters);
+		this.portName = portName;
 	}
 }

@@ -1,0 +1,6 @@
+internal enum ConnectionResult
+{
+	Connected,
+	NoRadio,
+	Cancelled
+}

@@ -1,0 +1,5 @@
+internal enum MessageKind
+{
+	Sent,
+	Received
+}

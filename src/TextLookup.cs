@@ -1,0 +1,5 @@
+using System.Collections.Generic;
+
+internal sealed class TextLookup : Dictionary<string, string>
+{
+}
