@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+
+internal static class Program
+{
+	public static void Main()
+	{
+		Application.EnableVisualStyles();
+		Application.SetCompatibleTextRenderingDefault(false);
+		using (MainForm3 form = new MainForm3())
+		{
+			if (form.ShowDialog() != DialogResult.OK)
+			{
+				return;
+			}
+		}
+		Application.Run(new SerialTransferForm(true));
+	}
+}

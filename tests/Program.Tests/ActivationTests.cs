@@ -1,0 +1,95 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+public class ActivationTests
+{
+	private static void WithWindow(Action<MainForm3> test)
+	{
+		Ui.Run(delegate()
+		{
+			using (MainForm3 window = new MainForm3())
+			{
+				window.Show();
+				Application.DoEvents();
+				test(window);
+			}
+		});
+	}
+
+	private static string Activate(MainForm3 window, string code)
+	{
+		Ui.Find<RichTextBox>(window, "openHereRichTextBox").Text = code;
+		Ui.Find<Button>(window, "activateButton").PerformClick();
+		Application.DoEvents();
+		return Ui.Find<Label>(window, "activationCodeValueLabel").Text;
+	}
+
+	[Fact]
+	public void EmptyCodeAsksForOne()
+	{
+		WithWindow(delegate(MainForm3 window)
+		{
+			Assert.StartsWith("Paste the activation code", Activate(window, "  "));
+			Assert.Equal(DialogResult.None, window.DialogResult);
+		});
+	}
+
+	[Fact]
+	public void MadeUpCodeIsRefused()
+	{
+		WithWindow(delegate(MainForm3 window)
+		{
+			Assert.StartsWith("This activation code is not valid", Activate(window, Convert.ToBase64String(new byte[256])));
+			Assert.StartsWith("This activation code is not valid", Activate(window, "not base64 at all!"));
+			Assert.Equal(DialogResult.None, window.DialogResult);
+			Assert.True(window.Visible);
+		});
+	}
+
+	[Fact]
+	public void ApplicationIdIsTheSameOnSecondOpening()
+	{
+		string first = null;
+		WithWindow(delegate(MainForm3 window) { first = Ui.Find<Label>(window, "applicationIDValueLabel").Text; });
+		WithWindow(delegate(MainForm3 window)
+		{
+			Assert.NotEmpty(first);
+			Assert.Equal(first, Ui.Find<Label>(window, "applicationIDValueLabel").Text);
+			Assert.Equal("activation@zendetia.example", Ui.Find<Label>(window, "mailingAddressValueLabel").Text);
+		});
+	}
+
+	[Fact]
+	public void StartWithoutActivationNeverOpensTransferWindow()
+	{
+		Ui.Run(delegate()
+		{
+			string state = null;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 200;
+			timer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms)
+				{
+					if (form is MainForm3 && form.Visible)
+					{
+						timer.Stop();
+						state = Activate((MainForm3)form, "bm90IGEgc2lnbmF0dXJl");
+						form.Close();
+						return;
+					}
+				}
+			};
+			timer.Start();
+			Program.Main();
+			timer.Dispose();
+			Assert.StartsWith("This activation code is not valid", state);
+			foreach (Form form in Application.OpenForms)
+			{
+				Assert.IsNotType<SerialTransferForm>(form);
+			}
+		});
+	}
+}
