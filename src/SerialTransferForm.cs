@@ -115,13 +115,13 @@ public sealed partial class SerialTransferForm : Form
 	{
 		if (this.busy)
 		{
-			e.Cancel = true;
 			if (this.AskUser(this.texts["AskCancel"], this.caption))
 			{
 				this.closing = true;
 				this.cancelled = true;
 				this.backgroundWorker.CancelAsync();
 			}
+			e.Cancel = !this.closing || this.busy;
 		}
 	}
 
@@ -521,6 +521,7 @@ public sealed partial class SerialTransferForm : Form
 		this.startButton.Anchor = AnchorStyles.Right;
 		this.startButton.Name = "startButton";
 		this.startButton.Click += this.StartButton_Click;
+		this.cancelButton.Anchor = AnchorStyles.Right;
 		this.cancelButton.Name = "cancelButton";
 		this.cancelButton.Click += this.CancelButton_Click;
 		this.backgroundWorker.WorkerReportsProgress = true;

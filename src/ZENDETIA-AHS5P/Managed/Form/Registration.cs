@@ -50,7 +50,14 @@ public sealed class MainForm3 : System.Windows.Forms.Form
 
     private void mailingAddressLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-        Process.Start("mailto:" + ConfigurationManager.AppSettings["MailingAddress"] + "?subject=Activation&body=" + Uri.EscapeDataString("Application ID: " + id));
+        try
+            {
+            Process.Start("mailto:" + ConfigurationManager.AppSettings["MailingAddress"] + "?subject=Activation&body=" + Uri.EscapeDataString("Application ID: " + id));
+            }
+        catch (Win32Exception)
+            {
+            activationCodeValueLabel.Text = "No mail program opens here: write the application ID to the mailing address.";
+            }
         }
 
     private void activateButton_Click(object sender, EventArgs e)
@@ -143,7 +150,8 @@ public sealed class MainForm3 : System.Windows.Forms.Form
         activationCodeLabel.AutoSize = true;
         activationCodeLabel.Name = "activationCodeLabel";
         activationCodeLabel.Text = "Activation:";
-        activationCodeValueLabel.Dock = DockStyle.Fill;
+        activationCodeValueLabel.AutoSize = true;
+        activationCodeValueLabel.MaximumSize = new System.Drawing.Size(360, 0);
         activationCodeValueLabel.Name = "activationCodeValueLabel";
         openHereRichTextBox.Dock = DockStyle.Fill;
         openHereRichTextBox.Name = "openHereRichTextBox";
