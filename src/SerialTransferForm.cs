@@ -469,6 +469,10 @@ public sealed partial class SerialTransferForm : Form
 			{
 				this.components.Dispose();
 			}
+			if (this.notifyIcon != null)
+			{
+				this.notifyIcon.Dispose();
+			}
 			if (this.serialPort != null)
 			{
 				this.serialPort.Dispose();
