@@ -165,11 +165,21 @@ public sealed partial class SerialTransferForm : Form
 
 	private void StartTransfer()
 	{
+		byte[] data;
+		try
+		{
+			data = File.ReadAllBytes(this.pathTextBox.Text);
+		}
+		catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException)
+		{
+			this.ShowStatus(string.Format(this.texts["Failed"], exception.Message));
+			return;
+		}
 		this.busy = true;
 		this.cancelled = false;
 		this.progressBar.Value = 0;
 		this.UpdateControls();
-		this.backgroundWorker.RunWorkerAsync(File.ReadAllBytes(this.pathTextBox.Text));
+		this.backgroundWorker.RunWorkerAsync(data);
 	}
 
 	private void StopTransfer()

@@ -81,7 +81,7 @@ public class TransferTests
 	}
 
 	[Fact]
-	public void EmptyPathOrMissingFileSendsNothing()
+	public void EmptyMissingOrLockedFileSendsNothing()
 	{
 		WithWindow(true, delegate(SerialTransferForm window, Radio radio)
 		{
@@ -91,6 +91,13 @@ public class TransferTests
 			Ui.Find<TextBox>(window, "pathTextBox").Text = Path.Combine(Path.GetTempPath(), "no such firmware.bin");
 			start.PerformClick();
 			Assert.Equal("The firmware file does not exist.", Status(window));
+			string path = Path.GetTempFileName();
+			using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+			{
+				Ui.Find<TextBox>(window, "pathTextBox").Text = path;
+				start.PerformClick();
+			}
+			Assert.StartsWith("Transfer failed: ", Status(window));
 			Assert.True(start.Enabled);
 			Assert.Equal(0, Ui.Find<ProgressBar>(window, "progressBar").Value);
 		});
