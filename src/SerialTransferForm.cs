@@ -11,6 +11,8 @@ public sealed partial class SerialTransferForm : Form
 {
 	private ProSerialPort serialPort;
 	
+	private readonly object portLock = new object();
+	
 	private int position;
 	
 	private int blockSize;
@@ -205,24 +207,27 @@ public sealed partial class SerialTransferForm : Form
 		PortSettings settings = new PortSettings(ConfigurationManager.AppSettings["PortName"]);
 		while (true)
 		{
-			if (this.serialPort != null && this.serialPort.IsOpen)
+			lock (this.portLock)
 			{
-				return ConnectionResult.Connected;
-			}
-			this.serialPort = new ProSerialPort(settings.GetPortName(), settings.GetBaudRate(), settings.GetParity(), settings.GetDataBits(), settings.GetStopBits());
-			this.serialPort.ReadTimeout = settings.GetTimeout();
-			try
-			{
-				this.serialPort.Open();
-				CommandResult result = this.SendCommand("HELLO", worker, e, false);
-				if (result.IsOk() && int.TryParse(result.GetText(), out this.blockSize))
+				if (this.serialPort != null && this.serialPort.IsOpen)
 				{
 					return ConnectionResult.Connected;
 				}
-				this.serialPort.Close();
-			}
-			catch (IOException)
-			{
+				this.serialPort = new ProSerialPort(settings.GetPortName(), settings.GetBaudRate(), settings.GetParity(), settings.GetDataBits(), settings.GetStopBits());
+				this.serialPort.ReadTimeout = settings.GetTimeout();
+				try
+				{
+					this.serialPort.Open();
+					CommandResult result = this.SendCommand("HELLO", worker, e, false);
+					if (result.IsOk() && int.TryParse(result.GetText(), out this.blockSize))
+					{
+						return ConnectionResult.Connected;
+					}
+					this.serialPort.Close();
+				}
+				catch (IOException)
+				{
+				}
 			}
 			if (!retry)
 			{
