@@ -35,6 +35,8 @@ sealed class ScopedKey
 
     public static bool operator ==(ScopedKey lv1, ScopedKey lv2)
     {
+        if (ReferenceEquals(lv1, null) || ReferenceEquals(lv2, null))
+            return ReferenceEquals(lv1, lv2);
         return lv1.SameAs(lv2);
     }
 
