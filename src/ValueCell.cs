@@ -75,7 +75,7 @@ sealed class ValueCell : ValueBase
 
     public override ValueBase Clone()
     {
-        ValueCell cell = new ValueCell(this.content);
+        ValueCell cell = new ValueCell(RuntimeHelpers.GetObjectValue(this.content));
         cell.Tag(this.Tag());
         return cell;
     }
