@@ -7,7 +7,7 @@ internal static class Program
 	{
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(false);
-		using (MainForm3 form = new MainForm3())
+		using (ActivationForm form = new ActivationForm())
 		{
 			if (form.ShowDialog() != DialogResult.OK)
 			{

@@ -4,11 +4,11 @@ using Xunit;
 
 public class ActivationTests
 {
-	private static void WithWindow(Action<MainForm3> test)
+	private static void WithWindow(Action<ActivationForm> test)
 	{
 		Ui.Run(delegate()
 		{
-			using (MainForm3 window = new MainForm3())
+			using (ActivationForm window = new ActivationForm())
 			{
 				window.Show();
 				Application.DoEvents();
@@ -17,7 +17,7 @@ public class ActivationTests
 		});
 	}
 
-	private static string Activate(MainForm3 window, string code)
+	private static string Activate(ActivationForm window, string code)
 	{
 		Ui.Find<RichTextBox>(window, "openHereRichTextBox").Text = code;
 		Ui.Find<Button>(window, "activateButton").PerformClick();
@@ -28,7 +28,7 @@ public class ActivationTests
 	[Fact]
 	public void EmptyCodeAsksForOne()
 	{
-		WithWindow(delegate(MainForm3 window)
+		WithWindow(delegate(ActivationForm window)
 		{
 			Assert.StartsWith("Paste the activation code", Activate(window, "  "));
 			Assert.Equal(DialogResult.None, window.DialogResult);
@@ -38,7 +38,7 @@ public class ActivationTests
 	[Fact]
 	public void MadeUpCodeIsRefused()
 	{
-		WithWindow(delegate(MainForm3 window)
+		WithWindow(delegate(ActivationForm window)
 		{
 			Assert.StartsWith("This activation code is not valid", Activate(window, Convert.ToBase64String(new byte[256])));
 			Assert.StartsWith("This activation code is not valid", Activate(window, "not base64 at all!"));
@@ -51,8 +51,8 @@ public class ActivationTests
 	public void ApplicationIdIsTheSameOnSecondOpening()
 	{
 		string first = null;
-		WithWindow(delegate(MainForm3 window) { first = Ui.Find<Label>(window, "applicationIDValueLabel").Text; });
-		WithWindow(delegate(MainForm3 window)
+		WithWindow(delegate(ActivationForm window) { first = Ui.Find<Label>(window, "applicationIDValueLabel").Text; });
+		WithWindow(delegate(ActivationForm window)
 		{
 			Assert.NotEmpty(first);
 			Assert.Equal(first, Ui.Find<Label>(window, "applicationIDValueLabel").Text);
@@ -72,10 +72,10 @@ public class ActivationTests
 			{
 				foreach (Form form in Application.OpenForms)
 				{
-					if (form is MainForm3 && form.Visible)
+					if (form is ActivationForm && form.Visible)
 					{
 						timer.Stop();
-						state = Activate((MainForm3)form, "bm90IGEgc2lnbmF0dXJl");
+						state = Activate((ActivationForm)form, "bm90IGEgc2lnbmF0dXJl");
 						form.Close();
 						return;
 					}

@@ -8,24 +8,24 @@ public class ModelTests
 	[Fact]
 	public void PasswordInitialisationFollowsTheConstructor()
 	{
-		Assert.False(new PasswordProfile2("A", "a", "1", 16, Bands, null, null).CanInitPassword);
-		Assert.True(new PasswordProfile2("A", "a", "1", true, 16, Bands, null, null).CanInitPassword);
-		Assert.False(new PasswordProfile2("A", "a", "1", false, 16, Bands, null, null).CanInitPassword);
-		Assert.False(new PasswordProfile2("A", "a", "1", true, 16, Bands, null, null, true).CanInitPassword);
-		Assert.True(new PasswordProfile2("A", "a", "1", true, false, 16, Bands, null, null).CanInitPassword);
-		Assert.False(new PasswordProfile2("A", "a", "1", true, false, 16, Bands, null, null, true).CanInitPassword);
+		Assert.False(new PasswordProfile("A", "a", "1", 16, Bands, null, null).CanInitPassword);
+		Assert.True(new PasswordProfile("A", "a", "1", true, 16, Bands, null, null).CanInitPassword);
+		Assert.False(new PasswordProfile("A", "a", "1", false, 16, Bands, null, null).CanInitPassword);
+		Assert.False(new PasswordProfile("A", "a", "1", true, 16, Bands, null, null, true).CanInitPassword);
+		Assert.True(new PasswordProfile("A", "a", "1", true, false, 16, Bands, null, null).CanInitPassword);
+		Assert.False(new PasswordProfile("A", "a", "1", true, false, 16, Bands, null, null, true).CanInitPassword);
 	}
 
 	[Fact]
 	public void CodesAreSplitAndTrimmed()
 	{
-		Assert.Equal(new[] { "AHS5P", "AHS5", "X1" }, new PasswordProfile2("A", "a", "AHS5P, AHS5 ,X1", 16, Bands, null, null).GetCodes());
+		Assert.Equal(new[] { "AHS5P", "AHS5", "X1" }, new PasswordProfile("A", "a", "AHS5P, AHS5 ,X1", 16, Bands, null, null).GetCodes());
 	}
 
 	[Fact]
 	public void FindRangeByMark()
 	{
-		PasswordProfile2 model = new PasswordProfile2("A", "a", "1", 16, Bands, null, null);
+		PasswordProfile model = new PasswordProfile("A", "a", "1", 16, Bands, null, null);
 		Assert.Same(Bands[1], model.FindRange("UHF"));
 		Assert.Null(model.FindRange("350"));
 	}
@@ -33,11 +33,11 @@ public class ModelTests
 	[Fact]
 	public void ModelsSortByName()
 	{
-		List<PasswordProfile2> models = new List<PasswordProfile2>
+		List<PasswordProfile> models = new List<PasswordProfile>
 		{
-			new PasswordProfile2("AHS5P", "a", "1", 16, Bands, null, null),
-			new PasswordProfile2("AHS2", "b", "2", 16, Bands, null, null),
-			new PasswordProfile2("AHS3", "c", "3", 16, Bands, null, null),
+			new PasswordProfile("AHS5P", "a", "1", 16, Bands, null, null),
+			new PasswordProfile("AHS2", "b", "2", 16, Bands, null, null),
+			new PasswordProfile("AHS3", "c", "3", 16, Bands, null, null),
 		};
 		models.Sort();
 		Assert.Equal(new[] { "AHS2", "AHS3", "AHS5P" }, models.ConvertAll(model => model.Name));

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-sealed class PasswordProfile2 : IComparable
+sealed class PasswordProfile : IComparable
     {
     string name;
     string label;
@@ -15,19 +15,19 @@ sealed class PasswordProfile2 : IComparable
     RowRange owner;
     ChannelInfo channel;
 
-    public PasswordProfile2(string Name, string Label, string Code, int ChannelsCount, List<RangeInfo> Ranges, RowRange Owner, ChannelInfo Channel)
+    public PasswordProfile(string Name, string Label, string Code, int ChannelsCount, List<RangeInfo> Ranges, RowRange Owner, ChannelInfo Channel)
         {
         InitializeFlag(ref isPasswordInitSupported);
         Initialize(Name, Label, Code, ChannelsCount, Ranges, Owner, Channel);
         }
 
-    public PasswordProfile2(string Name, string Label, string Code, bool IsSecureAccess, int ChannelsCount, List<RangeInfo> Ranges, RowRange Owner, ChannelInfo Channel, bool Basic = false, bool IsSpecialSignal = false)
+    public PasswordProfile(string Name, string Label, string Code, bool IsSecureAccess, int ChannelsCount, List<RangeInfo> Ranges, RowRange Owner, ChannelInfo Channel, bool Basic = false, bool IsSpecialSignal = false)
         {
         InitializeSecureFlag(ref isPasswordInitSupported);
         Initialize(Name, Label, Code, IsSecureAccess, ChannelsCount, Ranges, Owner, Channel, Basic, IsSpecialSignal);
         }
 
-    public PasswordProfile2(string Name, string Label, string Code, bool IsSecureAccess, bool IsSpecialSignal, int ChannelsCount, List<RangeInfo> Ranges, RowRange Owner, ChannelInfo Channel, bool IsForOptionalCodeOnly = false, bool TryEmptyPassword = false)
+    public PasswordProfile(string Name, string Label, string Code, bool IsSecureAccess, bool IsSpecialSignal, int ChannelsCount, List<RangeInfo> Ranges, RowRange Owner, ChannelInfo Channel, bool IsForOptionalCodeOnly = false, bool TryEmptyPassword = false)
         {
         InitializeSignalFlag(ref isPasswordInitSupported);
         Initialize(Name, Label, Code, IsSecureAccess, IsSpecialSignal, ChannelsCount, Ranges, Owner, Channel, IsForOptionalCodeOnly, TryEmptyPassword);
@@ -78,7 +78,7 @@ sealed class PasswordProfile2 : IComparable
 
     public int CompareTo(object obj)
         {
-        return string.Compare(name, ((PasswordProfile2)obj).name);
+        return string.Compare(name, ((PasswordProfile)obj).name);
         }
 
     static void InitializeFlag(ref bool flag)

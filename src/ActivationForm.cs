@@ -7,7 +7,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 
-public sealed class MainForm3 : System.Windows.Forms.Form
+public sealed class ActivationForm : System.Windows.Forms.Form
     {
     const string PublicKey = "s+wVkAJ5PaDy8okha2oJvZhUWRU5Alz973uMYlSjSaLvWGXzho3GGFu2SUwWebuh/7SuZVrZ3xirsHMkjE6je8l54gSJY9vc38JT4Up1d9pH5CAVZ0c/IWXFfpVyc/Mf8dLKafshP6e+q7+70vkJDTV/zERFkAjEdWIDSk4WSQBQ01so+8tp1molhm+HvEkpy2TX6Qc/JKbjWM0eA4nTYeymla8GQ7IPhH8d9GhdYaKmmPIdcxOKs+NpUL2xw6VWaPasFxcVQdozCxhaLoH+05O9ZadjrQP9RIvMIxetlhfz1lsU4XmIsgfGrt/XbFn/WvtuDaDliDDe76Y8/vc/9w==";
     static readonly string activationPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ZENDETIA-AHS5P", "activation.txt");
@@ -24,7 +24,7 @@ public sealed class MainForm3 : System.Windows.Forms.Form
     LinkLabel mailingAddressLinkLabel;
     RichTextBox openHereRichTextBox;
 
-    public MainForm3() 
+    public ActivationForm() 
         {
         InitializeComponent();
         }
@@ -163,7 +163,7 @@ public sealed class MainForm3 : System.Windows.Forms.Form
         Controls.Add(tableLayoutPanel1);
         FormBorderStyle = FormBorderStyle.FixedDialog;
         MaximizeBox = false;
-        Name = "MainForm3";
+        Name = "ActivationForm";
         StartPosition = FormStartPosition.CenterScreen;
         Text = "ZENDETIA AHS5P - Activation";
         Load += Form_Load;
