@@ -54,22 +54,22 @@ internal sealed class NativeUIntValue : ValueBase
 			this.Value(new UIntPtr((uint)((ByteValue)other).GetValue()));
 			break;
 		case ValueKind.Int32:
-			this.Value(new UIntPtr((ulong)((IntSetting)other).GetNumber()));
+			this.Value(new UIntPtr((ulong)((Int32Value)other).GetValue()));
 			break;
 		case ValueKind.UInt16:
-			this.Value(new UIntPtr((uint)((DoubleVariant)other).GetValue()));
+			this.Value(new UIntPtr((uint)((UInt16Value)other).GetValue()));
 			break;
 		case ValueKind.Decimal:
 			this.Value((UIntPtr)((DecimalValue)other).GetValue());
 			break;
 		case ValueKind.Int64:
-			this.Value(new UIntPtr((ulong)((LongVariant)other).GetValue()));
+			this.Value(new UIntPtr((ulong)((Int64Value)other).GetValue()));
 			break;
 		case ValueKind.UInt64:
 			this.Value((UIntPtr)((UInt64Value)other).GetValue());
 			break;
 		case ValueKind.Object:
-			this.Value((UIntPtr)((ObjectSetting)other).GetValue());
+			this.Value((UIntPtr)((ObjectValue)other).GetValue());
 			break;
 		case ValueKind.Single:
 			this.Value(new UIntPtr((ulong)((FloatValue)other).GetValue()));
@@ -78,7 +78,7 @@ internal sealed class NativeUIntValue : ValueBase
 			this.Value(new UIntPtr((ulong)((DoubleValue)other).GetValue()));
 			break;
 		case ValueKind.Boolean:
-			this.Value(new UIntPtr(Convert.ToUInt64(((BooleanVariant)other).GetValue())));
+			this.Value(new UIntPtr(Convert.ToUInt64(((EnumValue)other).GetValue())));
 			break;
 		default:
 			throw new ArgumentOutOfRangeException();

@@ -9,7 +9,7 @@ internal sealed partial class ScriptHost
         object target;
         ValueBase reference;
         FieldInfo field;
-        int token = ((IntSetting)operand).GetNumber();
+        int token = ((Int32Value)operand).GetValue();
         field = ResolveField(token);
         ValueBase value = PopValue();
         reference = PopValue();
@@ -34,8 +34,8 @@ internal sealed partial class ScriptHost
 
     private void LoadConstantFour(ValueBase operand)
         {
-        IntSetting value = new IntSetting();
-        value.SetNumber(4);
+        Int32Value value = new Int32Value();
+        value.SetValue(4);
         PushValue(value);
         }
 
@@ -67,8 +67,8 @@ internal sealed partial class ScriptHost
 
     private void JumpToMethod(ValueBase operand)
         {
-        IntSetting token = (IntSetting)operand;
-        MethodBase method = ResolveMethod(token.GetNumber());
+        Int32Value token = (Int32Value)operand;
+        MethodBase method = ResolveMethod(token.GetValue());
         foreach (ValueBase argument in amt)
             PushValue(argument);
         InvokeMethod(method, false);
@@ -76,8 +76,8 @@ internal sealed partial class ScriptHost
 
     private void CallMethod(ValueBase operand)
         {
-        IntSetting token = (IntSetting)operand;
-        MethodBase method = ResolveMethod(token.GetNumber());
+        Int32Value token = (Int32Value)operand;
+        MethodBase method = ResolveMethod(token.GetValue());
         InvokeMethod(method, false);
         }
 
@@ -91,19 +91,19 @@ internal sealed partial class ScriptHost
                 result = checked((byte)((DoubleValue)value).GetValue());
                 break;
             case ValueKind.Int32:
-                result = checked((byte)(uint)((IntSetting)value).GetNumber());
+                result = checked((byte)(uint)((Int32Value)value).GetValue());
                 break;
             case ValueKind.Int64:
-                result = checked((byte)(ulong)((LongVariant)value).GetValue());
+                result = checked((byte)(ulong)((Int64Value)value).GetValue());
                 break;
             case ValueKind.Boolean:
-                result = checked((byte)Convert.ToUInt64(((BooleanVariant)value).GetValue()));
+                result = checked((byte)Convert.ToUInt64(((EnumValue)value).GetValue()));
                 break;
             default:
                 throw new InvalidOperationException();
             }
-        IntSetting converted = new IntSetting();
-        converted.SetNumber((int)result);
+        Int32Value converted = new Int32Value();
+        converted.SetValue((int)result);
         PushValue(converted);
         }
 
@@ -154,32 +154,32 @@ internal sealed partial class ScriptHost
         {
         if (!isUnsigned)
             {
-            long first = ((LongVariant)left).GetValue();
-            long second = ((LongVariant)right).GetValue();
+            long first = ((Int64Value)left).GetValue();
+            long second = ((Int64Value)right).GetValue();
             long sum;
             if (checkOverflow)
                 sum = checked(first + second);
             else
                 sum = first + second;
-            LongVariant result = new LongVariant();
+            Int64Value result = new Int64Value();
             result.SetValue(sum);
             return result;
             }
-        ulong firstUnsigned = (ulong)((LongVariant)left).GetValue();
-        ulong secondUnsigned = (ulong)((LongVariant)right).GetValue();
+        ulong firstUnsigned = (ulong)((Int64Value)left).GetValue();
+        ulong secondUnsigned = (ulong)((Int64Value)right).GetValue();
         ulong unsignedSum;
         if (checkOverflow)
             unsignedSum = checked(firstUnsigned + secondUnsigned);
         else
             unsignedSum = firstUnsigned + secondUnsigned;
-        LongVariant unsignedResult = new LongVariant();
+        Int64Value unsignedResult = new Int64Value();
         unsignedResult.SetValue((long)unsignedSum);
         return unsignedResult;
         }
 
     private void ProcessTypeOperand(ValueBase operand)
         {
-        int token = ((IntSetting)operand).GetNumber();
+        int token = ((Int32Value)operand).GetValue();
         Type type = ResolveType(token);
         ProcessType(type);
         }
@@ -240,18 +240,18 @@ internal sealed partial class ScriptHost
                 result = checked((long)((DoubleValue)value).GetValue());
                 break;
             case ValueKind.Int32:
-                result = checked((uint)((IntSetting)value).GetNumber());
+                result = checked((uint)((Int32Value)value).GetValue());
                 break;
             case ValueKind.Int64:
-                result = checked((long)(ulong)((LongVariant)value).GetValue());
+                result = checked((long)(ulong)((Int64Value)value).GetValue());
                 break;
             case ValueKind.Boolean:
-                result = checked((long)Convert.ToUInt64(((BooleanVariant)value).GetValue()));
+                result = checked((long)Convert.ToUInt64(((EnumValue)value).GetValue()));
                 break;
             default:
                 throw new InvalidOperationException();
             }
-        LongVariant converted = new LongVariant();
+        Int64Value converted = new Int64Value();
         converted.SetValue(result);
         PushValue(converted);
         }

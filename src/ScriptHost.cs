@@ -62,8 +62,8 @@ internal sealed partial class ScriptHost
             order = Convert.ToDouble(first).CompareTo(Convert.ToDouble(second));
         else
             order = Comparer.Default.Compare(first, second);
-        IntSetting result = new IntSetting();
-        result.SetNumber(Math.Sign(order));
+        Int32Value result = new Int32Value();
+        result.SetValue(Math.Sign(order));
         return result;
         }
 

@@ -45,7 +45,7 @@ internal sealed class StringValue : ValueBase
 			this.Text(((StringValue)other).Text());
 			break;
 		case ValueKind.Object:
-			this.Text((string)((ObjectSetting)other).GetValue());
+			this.Text((string)((ObjectValue)other).GetValue());
 			break;
 		}
 		return this;

@@ -64,7 +64,7 @@ sealed class ValueCell : ValueBase
             }
             break;
         case ValueKind.Object:
-            this.Value(((ObjectSetting)rhs).GetValue());
+            this.Value(((ObjectValue)rhs).GetValue());
             break;
         default:
             this.Value(rhs.BoxedValue());

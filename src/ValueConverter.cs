@@ -8,7 +8,7 @@ internal static class ValueConverter
             type = value != null ? value.GetType() : typeof(object);
         type = TypeHelper.Normalize(type);
         if (type.IsEnum)
-            return new BooleanVariant((Enum)Enum.ToObject(type, value ?? 0));
+            return new EnumValue((Enum)Enum.ToObject(type, value ?? 0));
         ValueBase result;
         switch (Type.GetTypeCode(type))
             {
@@ -16,23 +16,23 @@ internal static class ValueConverter
                 result = new BoolValue();
                 break;
             case TypeCode.SByte:
-                result = new SingleVariant();
+                result = new SByteValue();
                 break;
             case TypeCode.Byte:
                 result = new ByteValue();
                 break;
             case TypeCode.Int16:
-                result = new ShortHolder();
+                result = new Int16Value();
                 break;
             case TypeCode.UInt16:
-                result = new DoubleVariant();
+                result = new UInt16Value();
                 break;
             case TypeCode.Int32:
-                IntSetting number = new IntSetting();
-                number.SetNumber(Convert.ToInt32(value));
+                Int32Value number = new Int32Value();
+                number.SetValue(Convert.ToInt32(value));
                 return number;
             case TypeCode.Int64:
-                result = new LongVariant();
+                result = new Int64Value();
                 break;
             case TypeCode.UInt64:
                 result = new UInt64Value();
@@ -51,7 +51,7 @@ internal static class ValueConverter
                 break;
             default:
                 if (type == typeof(IntPtr))
-                    result = new IntPtrVariant();
+                    result = new IntPtrValue();
                 else if (type == typeof(UIntPtr))
                     result = new NativeUIntValue();
                 else if (type.IsPrimitive && value != null)
@@ -59,7 +59,7 @@ internal static class ValueConverter
                 else if (type.IsValueType)
                     return new ValueCell(value ?? Activator.CreateInstance(type));
                 else
-                    result = new ObjectSetting();
+                    result = new ObjectValue();
                 break;
             }
         result.Assign(value);

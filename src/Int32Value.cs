@@ -1,14 +1,14 @@
 using System; 
 using System.Runtime.CompilerServices;
 
-internal sealed class IntSetting : UnsupportedValue
+internal sealed class Int32Value : UnsupportedValue
 {
     private int number;
 
-    public int GetNumber() => 
+    public int GetValue() => 
         this.number;
 
-    public void SetNumber(int number)
+    public void SetValue(int number)
     {
         this.number = number;
     }
@@ -17,7 +17,7 @@ internal sealed class IntSetting : UnsupportedValue
         ValueKind.Int32;
 
     public override object BoxedValue() => 
-        this.GetNumber();
+        this.GetValue();
 
     public override ValueBase Assign(ValueBase source)
     {
@@ -27,14 +27,14 @@ internal sealed class IntSetting : UnsupportedValue
         {
             throw new ArgumentOutOfRangeException();
         }
-        this.SetNumber(((IntSetting) source).GetNumber());
+        this.SetValue(((Int32Value) source).GetValue());
         return this;
     }
 
     public override ValueBase Clone()
     {
-        IntSetting copy = new IntSetting();
-        copy.SetNumber(this.number);
+        Int32Value copy = new Int32Value();
+        copy.SetValue(this.number);
         copy.Tag(this.Tag());
         return copy;
     }

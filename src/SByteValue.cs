@@ -1,6 +1,6 @@
 using System;
 
-internal sealed class SingleVariant : ValueBase
+internal sealed class SByteValue : ValueBase
 {
 	private sbyte value;
 
@@ -73,7 +73,7 @@ internal sealed class SingleVariant : ValueBase
 
 	public override ValueBase Clone()
 	{
-		SingleVariant clone = new SingleVariant();
+		SByteValue clone = new SByteValue();
 		clone.SetValue(this.value);
 		clone.Tag(base.Tag());
 		return clone;
@@ -99,12 +99,12 @@ internal sealed class SingleVariant : ValueBase
 		}
 		case ValueKind.SByte:
 		{
-			this.SetValue(((SingleVariant)source).GetValue());
+			this.SetValue(((SByteValue)source).GetValue());
 			break;
 		}
 		case ValueKind.Enum:
 		{
-			this.SetValue(Convert.ToSByte(((BooleanVariant)source).GetValue()));
+			this.SetValue(Convert.ToSByte(((EnumValue)source).GetValue()));
 			break;
 		}
 		case ValueKind.Byte:
@@ -114,17 +114,17 @@ internal sealed class SingleVariant : ValueBase
 		}
 		case ValueKind.Int16:
 		{
-			this.SetValue((sbyte)((ShortHolder)source).Amount());
+			this.SetValue((sbyte)((Int16Value)source).GetValue());
 			break;
 		}
 		case ValueKind.Int32:
 		{
-			this.SetValue((sbyte)((IntSetting)source).GetNumber());
+			this.SetValue((sbyte)((Int32Value)source).GetValue());
 			break;
 		}
 		case ValueKind.UInt16:
 		{
-			this.SetValue((sbyte)((DoubleVariant)source).GetValue());
+			this.SetValue((sbyte)((UInt16Value)source).GetValue());
 			break;
 		}
 		case ValueKind.Decimal:
@@ -134,7 +134,7 @@ internal sealed class SingleVariant : ValueBase
 		}
 		case ValueKind.Int64:
 		{
-			this.SetValue((sbyte)((LongVariant)source).GetValue());
+			this.SetValue((sbyte)((Int64Value)source).GetValue());
 			break;
 		}
 		case ValueKind.UInt64:
@@ -144,12 +144,12 @@ internal sealed class SingleVariant : ValueBase
 		}
 		case ValueKind.Object:
 		{
-			this.SetValue(Convert.ToSByte(((ObjectSetting)source).GetValue()));
+			this.SetValue(Convert.ToSByte(((ObjectValue)source).GetValue()));
 			break;
 		}
 		case ValueKind.IntPtr:
 		{
-			this.SetValue((sbyte)(int)((IntPtrVariant)source).GetValue());
+			this.SetValue((sbyte)(int)((IntPtrValue)source).GetValue());
 			break;
 		}
 		case ValueKind.Single:

@@ -1,6 +1,6 @@
 using System;
 
-internal sealed class LongVariant : ValueBase
+internal sealed class Int64Value : ValueBase
 {
 	private long value;
 

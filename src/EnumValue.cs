@@ -1,10 +1,10 @@
 using System;
 
-internal sealed class BooleanVariant : ValueBase
+internal sealed class EnumValue : ValueBase
 {
 	private Enum value;
 
-	public BooleanVariant(Enum value)
+	public EnumValue(Enum value)
 	{
 		if (value == null)
 		{

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 
-internal sealed class ObjectSetting : ValueBase
+internal sealed class ObjectValue : ValueBase
 {
     private object value;
 
@@ -33,7 +33,7 @@ internal sealed class ObjectSetting : ValueBase
 
     public override ValueBase Clone()
     {
-        ObjectSetting copy = new ObjectSetting();
+        ObjectValue copy = new ObjectValue();
         copy.SetValue(this.value);
         copy.Tag(this.Tag());
         return copy;

@@ -1,10 +1,10 @@
 using System;
 
-internal sealed class ShortHolder : ValueBase
+internal sealed class Int16Value : ValueBase
 {
 	private short value;
 
-	public short Amount()
+	public short GetValue()
 	{
 		return this.value;
 	}
@@ -12,7 +12,7 @@ internal sealed class ShortHolder : ValueBase
 	[System.Runtime.CompilerServices.SpecialName]
 	public override object BoxedValue()
 	{
-		return this.Amount();
+		return this.GetValue();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]

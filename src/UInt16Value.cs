@@ -1,6 +1,6 @@
 using System;
 
-internal sealed class DoubleVariant : ValueBase
+internal sealed class UInt16Value : ValueBase
 {
 	private ushort value;
 

@@ -1,6 +1,6 @@
 using System;
 
-internal sealed class IntPtrVariant : ValueBase
+internal sealed class IntPtrValue : ValueBase
 {
 	private IntPtr value;
 
@@ -16,7 +16,7 @@ internal sealed class IntPtrVariant : ValueBase
 
 	public override ValueBase Clone()
 	{
-		IntPtrVariant clone = new IntPtrVariant();
+		IntPtrValue clone = new IntPtrValue();
 		clone.SetValue(this.value);
 		clone.Tag(base.Tag());
 		return clone;
@@ -50,7 +50,7 @@ internal sealed class IntPtrVariant : ValueBase
 			throw new ArgumentOutOfRangeException();
 		case ValueKind.IntPtr:
 		{
-			this.SetValue(((IntPtrVariant)source).GetValue());
+			this.SetValue(((IntPtrValue)source).GetValue());
 			break;
 		}
 		case ValueKind.Byte:
@@ -60,22 +60,22 @@ internal sealed class IntPtrVariant : ValueBase
 		}
 		case ValueKind.Int16:
 		{
-			this.SetValue((IntPtr)(int)((ShortHolder)source).Amount());
+			this.SetValue((IntPtr)(int)((Int16Value)source).GetValue());
 			break;
 		}
 		case ValueKind.Int32:
 		{
-			this.SetValue((IntPtr)((IntSetting)source).GetNumber());
+			this.SetValue((IntPtr)((Int32Value)source).GetValue());
 			break;
 		}
 		case ValueKind.SByte:
 		{
-			this.SetValue((IntPtr)(int)((SingleVariant)source).GetValue());
+			this.SetValue((IntPtr)(int)((SByteValue)source).GetValue());
 			break;
 		}
 		case ValueKind.UInt16:
 		{
-			this.SetValue((IntPtr)(int)((DoubleVariant)source).GetValue());
+			this.SetValue((IntPtr)(int)((UInt16Value)source).GetValue());
 			break;
 		}
 		case ValueKind.Decimal:
@@ -85,7 +85,7 @@ internal sealed class IntPtrVariant : ValueBase
 		}
 		case ValueKind.Int64:
 		{
-			this.SetValue((IntPtr)((LongVariant)source).GetValue());
+			this.SetValue((IntPtr)((Int64Value)source).GetValue());
 			break;
 		}
 		case ValueKind.UInt64:
@@ -95,7 +95,7 @@ internal sealed class IntPtrVariant : ValueBase
 		}
 		case ValueKind.Object:
 		{
-			this.SetValue((IntPtr)((ObjectSetting)source).GetValue());
+			this.SetValue((IntPtr)((ObjectValue)source).GetValue());
 			break;
 		}
 		case ValueKind.Single:
@@ -105,7 +105,7 @@ internal sealed class IntPtrVariant : ValueBase
 		}
 		case ValueKind.Enum:
 		{
-			this.SetValue(new IntPtr(Convert.ToInt64(((BooleanVariant)source).GetValue())));
+			this.SetValue(new IntPtr(Convert.ToInt64(((EnumValue)source).GetValue())));
 			break;
 		}
 		case ValueKind.Double:
