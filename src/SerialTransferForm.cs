@@ -89,16 +89,15 @@ public sealed partial class SerialTransferForm : Form
 		}
 	}
 	
-	public SerialTransferForm(bool flag)
+	public SerialTransferForm(bool showTrayIcon)
 	{
 		SerialTransferForm.LoadTexts(ref this.texts, ref this.caption);
-		this.Initialize(flag);
+		this.Initialize(showTrayIcon);
 	}
 
 	private int GetBlockSize()
 	{
-		int result = this.blockSize;
-		return result;
+		return this.blockSize;
 	}
 
 	private void Form_Load(object sender, EventArgs e)
@@ -251,13 +250,13 @@ public sealed partial class SerialTransferForm : Form
 		return MessageBox.Show(this, text, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 	}
 
-	private bool RunTransfer(bool first, bool second, bool third, BackgroundWorker worker, DoWorkEventArgs e)
+	private bool RunTransfer(bool erase, bool verify, bool restart, BackgroundWorker worker, DoWorkEventArgs e)
 	{
 		if (this.Connect(false, worker, e) != ConnectionResult.Connected)
 		{
 			throw new IOException(this.texts["NoRadio"]);
 		}
-		if (first)
+		if (erase)
 		{
 			CommandResult erased = this.SendCommand("ERASE", worker, e, true);
 			if (!erased.IsOk())
@@ -266,11 +265,11 @@ public sealed partial class SerialTransferForm : Form
 			}
 		}
 		this.SendData(worker, e);
-		if (second && !this.VerifyData(worker, e))
+		if (verify && !this.VerifyData(worker, e))
 		{
 			throw new IOException(this.texts["Mismatch"]);
 		}
-		if (third)
+		if (restart)
 		{
 			CommandResult reset = this.SendCommand("RESET", worker, e, true);
 			if (!reset.IsOk())
@@ -285,13 +284,13 @@ public sealed partial class SerialTransferForm : Form
 		return !worker.CancellationPending;
 	}
 
-	private bool WaitForDevice(BackgroundWorker worker, DoWorkEventArgs e, bool flag)
+	private bool WaitForDevice(BackgroundWorker worker, DoWorkEventArgs e, bool report)
 	{
 		worker.ReportProgress(100, this.texts["Restarting"]);
 		for (int i = 0; i < 20 && !worker.CancellationPending; i++)
 		{
 			Thread.Sleep(200);
-			if (this.SendCommand("HELLO", worker, e, flag).IsOk())
+			if (this.SendCommand("HELLO", worker, e, report).IsOk())
 			{
 				return true;
 			}
@@ -381,10 +380,10 @@ public sealed partial class SerialTransferForm : Form
 		}
 	}
 
-	private CommandResult SendCommand(string command, BackgroundWorker worker, DoWorkEventArgs e, bool flag)
+	private CommandResult SendCommand(string command, BackgroundWorker worker, DoWorkEventArgs e, bool report)
 	{
 		MessageHandler handler = this.OnPortMessage;
-		if (flag && !handler(worker, new MessageEventArgs(command, MessageKind.Sent)))
+		if (report && !handler(worker, new MessageEventArgs(command, MessageKind.Sent)))
 		{
 			return new CommandResult(false, this.texts["Cancelled"]);
 		}
@@ -401,7 +400,7 @@ public sealed partial class SerialTransferForm : Form
 		{
 		}
 		CommandResult result = this.ParseResponse(response);
-		if (flag)
+		if (report)
 		{
 			handler(worker, new MessageEventArgs(response ?? result.GetText(), MessageKind.Received));
 		}
@@ -560,39 +559,39 @@ public sealed partial class SerialTransferForm : Form
 		this.ResumeLayout(false);
 	}
 	
-	private static void LoadTexts(ref TextLookup key, ref string x)
+	private static void LoadTexts(ref TextLookup texts, ref string caption)
 	{
-		key = new TextLookup();
-		key["Path"] = "Firmware file:";
-		key["Browse"] = "Browse...";
-		key["Start"] = "Start";
-		key["Cancel"] = "Cancel";
-		key["Close"] = "Close";
-		key["Searching"] = "Looking for the radio...";
-		key["NoRadio"] = "No radio answers.";
-		key["Connected"] = "The radio is connected. Choose a firmware file and click Start.";
-		key["NoFile"] = "Choose a firmware file first.";
-		key["FileMissing"] = "The firmware file does not exist.";
-		key["Writing"] = "Writing: {0} of {1} bytes";
-		key["Verifying"] = "Verifying: {0} of {1} bytes";
-		key["Restarting"] = "Restarting the radio...";
-		key["NoAnswer"] = "the radio did not answer.";
-		key["Mismatch"] = "the data read back differs from the file.";
-		key["NoRestart"] = "the radio did not come back after the restart.";
-		key["Done"] = "The firmware was written and verified.";
-		key["Failed"] = "Transfer failed: {0}";
-		key["Cancelling"] = "Cancelling...";
-		key["Cancelled"] = "Transfer cancelled.";
-		key["AskCancel"] = "A transfer is running. Cancel it and close?";
-		x = "ZENDETIA AHS5P Firmware Program 1.21";
+		texts = new TextLookup();
+		texts["Path"] = "Firmware file:";
+		texts["Browse"] = "Browse...";
+		texts["Start"] = "Start";
+		texts["Cancel"] = "Cancel";
+		texts["Close"] = "Close";
+		texts["Searching"] = "Looking for the radio...";
+		texts["NoRadio"] = "No radio answers.";
+		texts["Connected"] = "The radio is connected. Choose a firmware file and click Start.";
+		texts["NoFile"] = "Choose a firmware file first.";
+		texts["FileMissing"] = "The firmware file does not exist.";
+		texts["Writing"] = "Writing: {0} of {1} bytes";
+		texts["Verifying"] = "Verifying: {0} of {1} bytes";
+		texts["Restarting"] = "Restarting the radio...";
+		texts["NoAnswer"] = "the radio did not answer.";
+		texts["Mismatch"] = "the data read back differs from the file.";
+		texts["NoRestart"] = "the radio did not come back after the restart.";
+		texts["Done"] = "The firmware was written and verified.";
+		texts["Failed"] = "Transfer failed: {0}";
+		texts["Cancelling"] = "Cancelling...";
+		texts["Cancelled"] = "Transfer cancelled.";
+		texts["AskCancel"] = "A transfer is running. Cancel it and close?";
+		caption = "ZENDETIA AHS5P Firmware Program 1.21";
 	}
 	
-	private void Initialize(bool flag)
+	private void Initialize(bool showTrayIcon)
 	{
 		this.InitializeComponent();
 		this.Text = this.caption;
 		this.notifyIcon.Text = this.caption;
-		this.notifyIcon.Visible = flag;
+		this.notifyIcon.Visible = showTrayIcon;
 		this.pathLabel.Text = this.texts["Path"];
 		this.browseButton.Text = this.texts["Browse"];
 		this.startButton.Text = this.texts["Start"];
