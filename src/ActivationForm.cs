@@ -22,7 +22,7 @@ public sealed class ActivationForm : System.Windows.Forms.Form
     Label activationCodeLabel;
     Button activateButton;
     LinkLabel mailingAddressLinkLabel;
-    RichTextBox openHereRichTextBox;
+    RichTextBox activationCodeRichTextBox;
 
     public ActivationForm() 
         {
@@ -62,7 +62,7 @@ public sealed class ActivationForm : System.Windows.Forms.Form
 
     private void activateButton_Click(object sender, EventArgs e)
         {
-        string code = openHereRichTextBox.Text.Trim();
+        string code = activationCodeRichTextBox.Text.Trim();
         if (code.Length == 0)
             {
             activationCodeValueLabel.Text = "Paste the activation code below, then click Activate.";
@@ -114,7 +114,7 @@ public sealed class ActivationForm : System.Windows.Forms.Form
         mailingAddressLinkLabel = new LinkLabel();
         activationCodeLabel = new Label();
         activationCodeValueLabel = new Label();
-        openHereRichTextBox = new RichTextBox();
+        activationCodeRichTextBox = new RichTextBox();
         activateButton = new Button();
         tableLayoutPanel1.SuspendLayout();
         SuspendLayout();
@@ -130,8 +130,8 @@ public sealed class ActivationForm : System.Windows.Forms.Form
         tableLayoutPanel1.Controls.Add(mailingAddressLinkLabel, 1, 2);
         tableLayoutPanel1.Controls.Add(activationCodeLabel, 0, 3);
         tableLayoutPanel1.Controls.Add(activationCodeValueLabel, 1, 3);
-        tableLayoutPanel1.Controls.Add(openHereRichTextBox, 0, 4);
-        tableLayoutPanel1.SetColumnSpan(openHereRichTextBox, 2);
+        tableLayoutPanel1.Controls.Add(activationCodeRichTextBox, 0, 4);
+        tableLayoutPanel1.SetColumnSpan(activationCodeRichTextBox, 2);
         tableLayoutPanel1.Controls.Add(activateButton, 1, 5);
         applicationIDLabel.AutoSize = true;
         applicationIDLabel.Name = "applicationIDLabel";
@@ -153,8 +153,8 @@ public sealed class ActivationForm : System.Windows.Forms.Form
         activationCodeValueLabel.AutoSize = true;
         activationCodeValueLabel.MaximumSize = new System.Drawing.Size(360, 0);
         activationCodeValueLabel.Name = "activationCodeValueLabel";
-        openHereRichTextBox.Dock = DockStyle.Fill;
-        openHereRichTextBox.Name = "openHereRichTextBox";
+        activationCodeRichTextBox.Dock = DockStyle.Fill;
+        activationCodeRichTextBox.Name = "activationCodeRichTextBox";
         activateButton.Anchor = AnchorStyles.Right;
         activateButton.Name = "activateButton";
         activateButton.Text = "Activate";

@@ -19,7 +19,7 @@ public class ActivationTests
 
 	private static string Activate(ActivationForm window, string code)
 	{
-		Ui.Find<RichTextBox>(window, "openHereRichTextBox").Text = code;
+		Ui.Find<RichTextBox>(window, "activationCodeRichTextBox").Text = code;
 		Ui.Find<Button>(window, "activateButton").PerformClick();
 		Application.DoEvents();
 		return Ui.Find<Label>(window, "activationCodeValueLabel").Text;
