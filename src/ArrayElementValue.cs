@@ -8,8 +8,7 @@ internal sealed class ArrayElementValue : ReferenceValue
 
 	public Array Array()
 	{
-		Array result = this.array;
-		return result;
+		return this.array;
 	}
 
 	public void Array(Array v)
@@ -19,8 +18,7 @@ internal sealed class ArrayElementValue : ReferenceValue
 
 	public long Index()
 	{
-		long result = this.index;
-		return result;
+		return this.index;
 	}
 
 	public void Index(long v)
@@ -31,8 +29,7 @@ internal sealed class ArrayElementValue : ReferenceValue
 	[System.Runtime.CompilerServices.SpecialName]
 	public override object GetTarget()
 	{
-		object result = this.Array().GetValue(this.index);
-		return result;
+		return this.Array().GetValue(this.index);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]

@@ -6,8 +6,7 @@ internal sealed class NativeUIntValue : ValueBase
 
 	public UIntPtr Value()
 	{
-		UIntPtr result = this.value;
-		return result;
+		return this.value;
 	}
 
 	public void Value(UIntPtr v)
@@ -26,8 +25,7 @@ internal sealed class NativeUIntValue : ValueBase
 	[System.Runtime.CompilerServices.SpecialName]
 	public override object BoxedValue()
 	{
-		object result = this.Value();
-		return result;
+		return this.Value();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]

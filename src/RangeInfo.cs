@@ -74,9 +74,9 @@ internal sealed class RangeInfo : IEquatable<RangeInfo>
 		return other != null && this.mark == other.mark && this.minimum == other.minimum && this.maximum == other.maximum;
 	}
 
-	public static RangeInfo Find(int first, int second)
+	public static RangeInfo Find(int minimum, int maximum)
 	{
-		return RangeInfo.ranges.Find(delegate(RangeInfo range) { return range.minimum == first && range.maximum == second; });
+		return RangeInfo.ranges.Find(delegate(RangeInfo range) { return range.minimum == minimum && range.maximum == maximum; });
 	}
 
 	private void Initialize(int maximum, int minimum, string mark)

@@ -1,14 +1,14 @@
 sealed class ScopedKey
 {
-    public ScopedKey(int id, RecordKind owner)
+    public ScopedKey(int id, RecordKind kind)
     {
         this.id = id;
-        this.owner = owner;
+        this.kind = kind;
     }
 
-    public RecordKind Owner()
+    public RecordKind Kind()
     {
-        return this.owner;
+        return this.kind;
     }
 
     public int Id()
@@ -33,16 +33,16 @@ sealed class ScopedKey
         return (other.id == this.id);
     }
 
-    public static bool operator ==(ScopedKey lv1, ScopedKey lv2)
+    public static bool operator ==(ScopedKey left, ScopedKey right)
     {
-        if (ReferenceEquals(lv1, null) || ReferenceEquals(lv2, null))
-            return ReferenceEquals(lv1, lv2);
-        return lv1.SameAs(lv2);
+        if (ReferenceEquals(left, null) || ReferenceEquals(right, null))
+            return ReferenceEquals(left, right);
+        return left.SameAs(right);
     }
 
-    public static bool operator !=(ScopedKey lv1, ScopedKey lv2)
+    public static bool operator !=(ScopedKey left, ScopedKey right)
     {
-        return !(lv1 == lv2);
+        return !(left == right);
     }
 
     public override int GetHashCode()
@@ -55,6 +55,6 @@ sealed class ScopedKey
         return this.id.ToString();
     }
 
-    private readonly RecordKind owner;
+    private readonly RecordKind kind;
     private int id;
 }

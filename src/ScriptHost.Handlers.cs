@@ -22,7 +22,7 @@ internal sealed partial class ScriptHost
         ValueBase converted = ValueConverter.ToValue(value.BoxedValue(), field.FieldType);
         field.SetValue(target, converted.BoxedValue());
         if (reference.IsReference() && target != null && target.GetType().IsValueType)
-            StoreToReference(reference, ValueConverter.ToValue(target, (Type)null));
+            StoreToReference(reference, ValueConverter.ToValue(target, null));
         }
 
     private void CompareTopValues(ValueBase operand)
@@ -69,7 +69,7 @@ internal sealed partial class ScriptHost
         {
         Int32Value token = (Int32Value)operand;
         MethodBase method = ResolveMethod(token.GetValue());
-        foreach (ValueBase argument in amt)
+        foreach (ValueBase argument in methodArguments)
             PushValue(argument);
         InvokeMethod(method, false);
         }
@@ -103,7 +103,7 @@ internal sealed partial class ScriptHost
                 throw new InvalidOperationException();
             }
         Int32Value converted = new Int32Value();
-        converted.SetValue((int)result);
+        converted.SetValue(result);
         PushValue(converted);
         }
 
@@ -186,7 +186,7 @@ internal sealed partial class ScriptHost
 
     private ValueBase[] BuildArguments(object[] values)
         {
-        ParamInfo[] parameters = amg.GetParameters();
+        ParamInfo[] parameters = methodSignature.GetParameters();
         int count = parameters.Length;
         ValueBase[] arguments = new ValueBase[count];
         for (int i = 0; i < count; i++)
@@ -195,7 +195,7 @@ internal sealed partial class ScriptHost
             Type parameterType = ResolveType(parameters[i].TypeToken());
             Type valueType;
             Type normalized = TypeHelper.Normalize(parameterType);
-            if (normalized == TypeChecks.CandidateTypeOne || TypeChecks.IsOfGenericType(normalized))
+            if (normalized == typeof(object) || normalized.IsGenericType)
                 valueType = parameterType;
             else
                 valueType = value != null ? value.GetType() : parameterType;
@@ -203,9 +203,9 @@ internal sealed partial class ScriptHost
                 throw new ArgumentException(string.Format(Strings.GetString(-261096947), valueType, parameterType));
             arguments[i] = ValueConverter.ToValue(value, valueType);
             }
-        if (amg.GetHasThis())
+        if (methodSignature.GetHasThis())
             {
-            Type declaringType = ResolveType(amg.GetToken());
+            Type declaringType = ResolveType(methodSignature.GetToken());
             if (declaringType.IsValueType)
                 {
                 ReferenceHolder holder = new ReferenceHolder();

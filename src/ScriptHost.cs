@@ -5,8 +5,8 @@ using System.Reflection;
 internal sealed partial class ScriptHost
     {
     private readonly ValueStack<ValueBase> stack = new ValueStack<ValueBase>();
-    private ValueBase[] amt;
-    private MethodSignature amg;
+    private ValueBase[] methodArguments;
+    private MethodSignature methodSignature;
 
     private ValueBase PopValue()
         {
@@ -109,7 +109,7 @@ internal sealed partial class ScriptHost
         {
         ValueBase result = discardResult || stack.Count == 0 ? null : PopValue();
         stack.Clear();
-        amt = null;
+        methodArguments = null;
         if (result != null)
             PushValue(result);
         }

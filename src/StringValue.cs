@@ -6,8 +6,7 @@ internal sealed class StringValue : ValueBase
 
 	public string Text()
 	{
-		string result = this.text;
-		return result;
+		return this.text;
 	}
 
 	public void Text(string v)
@@ -18,8 +17,7 @@ internal sealed class StringValue : ValueBase
 	[System.Runtime.CompilerServices.SpecialName]
 	public override object BoxedValue()
 	{
-		object result = this.Text();
-		return result;
+		return this.Text();
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
