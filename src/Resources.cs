@@ -15,8 +15,7 @@ internal sealed class Resources
 	{
 		if (object.ReferenceEquals(Resources.resourceManager, null))
 		{
-			ResourceManager manager = new ResourceManager(Strings.GetString(-261107329), typeof(Resources).Assembly);
-			Resources.resourceManager = manager;
+			Resources.resourceManager = new ResourceManager(Strings.GetString(-261107329), typeof(Resources).Assembly);
 		}
 		return Resources.resourceManager;
 	}
@@ -33,13 +32,11 @@ internal sealed class Resources
 
 	internal static Icon ApplicationIcon()
 	{
-		object @object = Resources.GetResourceManager().GetObject(Strings.GetString(-261107324), Resources.resourceCulture);
-		return (Icon)@object;
+		return (Icon)Resources.GetResourceManager().GetObject(Strings.GetString(-261107324), Resources.resourceCulture);
 	}
 
 	internal static Icon SecondaryIcon()
 	{
-		object @object = Resources.GetResourceManager().GetObject(Strings.GetString(-261107306), Resources.resourceCulture);
-		return (Icon)@object;
+		return (Icon)Resources.GetResourceManager().GetObject(Strings.GetString(-261107306), Resources.resourceCulture);
 	}
 }
